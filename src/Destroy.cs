@@ -1,0 +1,34 @@
+using UnityEngine;
+
+public class Destroy : MonoBehaviour {
+	// Use this for initialization
+	void Start () {
+		
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+	}
+	
+	/// <summary>
+	/// Removes any of the four waste kinds that reach this collider, whatever their position.
+	/// </summary>
+	void OnCollisionEnter(Collision col){
+		if(col.gameObject.CompareTag("Kan")){
+			Destroy(col.gameObject); 
+		}
+		
+		if(col.gameObject.CompareTag("Pet")){
+			Destroy(col.gameObject); 
+		}
+		
+		if(col.gameObject.CompareTag("Moeru")){
+			Destroy(col.gameObject); 
+		}
+		
+		if(col.gameObject.CompareTag("Pura")){
+			Destroy(col.gameObject); 
+		}
+	}
+}
