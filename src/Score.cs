@@ -10,8 +10,6 @@ public class Score : MonoBehaviour {
 	}
 	
 	static public void AddScore(int addScore) {
-			// Combo is read before ukezara calls AddCombo, so the first sort of a chain scores 10
-			// * 0 = 0, the second 10 * 1.
 			score += addScore * Combo.combo;
 	}
 	

@@ -40,6 +40,7 @@ public class Timer : MonoBehaviour {
 			if (now == 0) {
 				Ready = false;
 				Go = true;
+				audio.PlayOneShot(sound05);
 				start = false;
 				now = 0;;
 			}
@@ -47,8 +48,6 @@ public class Timer : MonoBehaviour {
 		if (Go) {
 			if (goTimer > 0) {
 				
-				// Runs every frame while goTimer is above 0, not once.
-				audio.PlayOneShot(sound05);
 				guiText.text = "Go";
 				goTimer -= Time.deltaTime;
 				now = (int)goTimer;

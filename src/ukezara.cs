@@ -76,8 +76,8 @@ public class ukezara : MonoBehaviour {
 					// Kan.
 					Kan1.transform.localPosition = new Vector3(2.199074f,0,-5);
 					flag_Kan = false;
-					Score.AddScore(10);
 					Combo.AddCombo(1);
+					Score.AddScore(10);
 					randam.ballCount--;
 				}
 				else if (Input.GetKey (KeyCode.UpArrow)) {
@@ -102,8 +102,8 @@ public class ukezara : MonoBehaviour {
 					// Pet goes with the up arrow.
 					Pet1.transform.localPosition = new Vector3(-0.5289469f,0,-5);
 					flag_Pet = false;
-					Score.AddScore(10);
 					Combo.AddCombo(1);
+					Score.AddScore(10);
 					randam.ballCount--;
 				}
 				else if (Input.GetKey (KeyCode.RightArrow)) {
@@ -125,8 +125,8 @@ public class ukezara : MonoBehaviour {
 					// Moeru goes with the down arrow.
 					Moeru1.transform.localPosition = new Vector3(-3.175197f,0,-5);
 					flag_Moeru = false;
-					Score.AddScore(10);
 					Combo.AddCombo(1);
+					Score.AddScore(10);
 					randam.ballCount--;
 				}
 				else if (Input.GetKey (KeyCode.UpArrow)) {
@@ -148,8 +148,8 @@ public class ukezara : MonoBehaviour {
 					// Pura goes with the left arrow.
 					Pura1.transform.localPosition = new Vector3(-5.816301f,0,-5);
 					flag_Pura = false;
-					Score.AddScore(10);
 					Combo.AddCombo(1);
+					Score.AddScore(10);
 					randam.ballCount--;
 				}
 				else if (Input.GetKey (KeyCode.UpArrow)) {
