@@ -118,7 +118,7 @@ namespace UnityEngine {
 		}
 		
 		public static bool GetKey(KeyCode key) {
-			return key != KeyCode.None && key == keyDown;
+			return key == keyDown;
 		}
 	}
 	
