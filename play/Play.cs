@@ -102,7 +102,7 @@ public class Play {
 			bin.SendMessage("OnCollisionEnter", new Collision { gameObject = onTray });
 			onTray = null;
 		}
-		if (onTray == null && Items().Any()) {
+		if (!Items().Contains(onTray) && Items().Any()) {
 			onTray = Items().First();
 			restsAt = onTray.transform.localPosition;
 			tray.SendMessage("OnCollisionEnter", new Collision { gameObject = onTray });

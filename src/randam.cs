@@ -55,8 +55,7 @@ public class randam : MonoBehaviour {
             {
                 ball = (GameObject)Instantiate(Pura, new Vector3(-2, 14, 0), new Quaternion(0, 0, 0, 0));
             }
-            // Counts live items; ukezara lowers it on each correct sort, and only those free a
-            // slot for the next spawn.
+            // Counts live items; Destroy lowers it as it removes each one.
             ballCount++;
         }
 	}

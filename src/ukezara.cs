@@ -58,6 +58,11 @@ public class ukezara : MonoBehaviour {
 		Pet1 = GameObject.Find("Pet1(Clone)");
 		Moeru1 = GameObject.Find("Moeru1(Clone)");
 		Pura1 = GameObject.Find("Pura1(Clone)");
+		// An item that fell off the tray unsorted is gone, so its kind no longer holds the tray.
+		if (Kan1 == null) flag_Kan = false;
+		if (Pet1 == null) flag_Pet = false;
+		if (Moeru1 == null) flag_Moeru = false;
+		if (Pura1 == null) flag_Pura = false;
 		
 		if (Timer.start) {
 			
@@ -67,9 +72,7 @@ public class ukezara : MonoBehaviour {
 			// Only one kind is handled per frame, in the order Kan, Pet, Moeru, Pura; a later flag
 			// waits until earlier ones clear.
 			if(flag_Kan){
-				// GetKey is true every frame the key is held, so a held wrong key plays the sound
-				// and resets the combo repeatedly.
-				if (Input.GetKey (KeyCode.RightArrow)) {
+				if (Input.GetKeyDown (KeyCode.RightArrow)) {
 					
 					audio.PlayOneShot(sound02);
 					// Moves the item over its bin; the right arrow is the only correct key for
@@ -78,89 +81,85 @@ public class ukezara : MonoBehaviour {
 					flag_Kan = false;
 					Combo.AddCombo(1);
 					Score.AddScore(10);
-					randam.ballCount--;
 				}
-				else if (Input.GetKey (KeyCode.UpArrow)) {
+				else if (Input.GetKeyDown (KeyCode.UpArrow)) {
 					audio.PlayOneShot(sound01);
 					// A wrong key only resets the combo; the flag stays set so the player can
 					// still sort this item.
 					Combo.combo = 0;
 				}
-				else if (Input.GetKey (KeyCode.DownArrow)) {
+				else if (Input.GetKeyDown (KeyCode.DownArrow)) {
 					audio.PlayOneShot(sound01);
 					Combo.combo = 0;
 				}
-				else if (Input.GetKey (KeyCode.LeftArrow)) {
+				else if (Input.GetKeyDown (KeyCode.LeftArrow)) {
 					audio.PlayOneShot(sound01);
 					Combo.combo = 0;
 				}
 			}
 			
 			else if(flag_Pet){
-				if (Input.GetKey (KeyCode.UpArrow)) {
+				if (Input.GetKeyDown (KeyCode.UpArrow)) {
 					audio.PlayOneShot(sound02);
 					// Pet goes with the up arrow.
 					Pet1.transform.localPosition = new Vector3(-0.5289469f,0,-5);
 					flag_Pet = false;
 					Combo.AddCombo(1);
 					Score.AddScore(10);
-					randam.ballCount--;
 				}
-				else if (Input.GetKey (KeyCode.RightArrow)) {
+				else if (Input.GetKeyDown (KeyCode.RightArrow)) {
 					audio.PlayOneShot(sound01);
 					Combo.combo = 0;
 				}
-				else if (Input.GetKey (KeyCode.DownArrow)) {
+				else if (Input.GetKeyDown (KeyCode.DownArrow)) {
 					audio.PlayOneShot(sound01);
 					Combo.combo = 0;
 				}
-				else if (Input.GetKey (KeyCode.LeftArrow)) {
+				else if (Input.GetKeyDown (KeyCode.LeftArrow)) {
 					audio.PlayOneShot(sound01);
 					Combo.combo = 0;
 				}
 			}
 			else if(flag_Moeru){
-				if (Input.GetKey (KeyCode.DownArrow)) {
+				if (Input.GetKeyDown (KeyCode.DownArrow)) {
 					audio.PlayOneShot(sound02);
 					// Moeru goes with the down arrow.
 					Moeru1.transform.localPosition = new Vector3(-3.175197f,0,-5);
 					flag_Moeru = false;
 					Combo.AddCombo(1);
 					Score.AddScore(10);
-					randam.ballCount--;
 				}
-				else if (Input.GetKey (KeyCode.UpArrow)) {
+				else if (Input.GetKeyDown (KeyCode.UpArrow)) {
 					audio.PlayOneShot(sound01);
 					Combo.combo = 0;
 				}
-				else if (Input.GetKey (KeyCode.RightArrow)) {
+				else if (Input.GetKeyDown (KeyCode.RightArrow)) {
 					audio.PlayOneShot(sound01);
 					Combo.combo = 0;
 				}
-				else if (Input.GetKey (KeyCode.LeftArrow)) {
+				else if (Input.GetKeyDown (KeyCode.LeftArrow)) {
 					audio.PlayOneShot(sound01);
 					Combo.combo = 0;
 				}
 			}
 			else if(flag_Pura){
-				if (Input.GetKey (KeyCode.LeftArrow)) {
+				if (Input.GetKeyDown (KeyCode.LeftArrow)) {
 					audio.PlayOneShot(sound02);
 					// Pura goes with the left arrow.
 					Pura1.transform.localPosition = new Vector3(-5.816301f,0,-5);
 					flag_Pura = false;
 					Combo.AddCombo(1);
 					Score.AddScore(10);
-					randam.ballCount--;
 				}
-				else if (Input.GetKey (KeyCode.UpArrow)) {
+				else if (Input.GetKeyDown (KeyCode.UpArrow)) {
 					audio.PlayOneShot(sound01);
 					Combo.combo = 0;
 				}
-				else if (Input.GetKey (KeyCode.DownArrow)) {
+				else if (Input.GetKeyDown (KeyCode.DownArrow)) {
 					audio.PlayOneShot(sound01);
 					Combo.combo = 0;
 				}
-				else if (Input.GetKey (KeyCode.RightArrow)) {
+				else if (Input.GetKeyDown (KeyCode.RightArrow)) {
 					audio.PlayOneShot(sound01);
 					Combo.combo = 0;
 				}

@@ -77,7 +77,7 @@ public class GameTests {
 	}
 	
 	[Fact]
-	public void DropsStopAtFiveLiveItemsUntilASortFreesASlot() {
+	public void DropsStopAtFiveLiveItemsUntilASortOrAFallFreesASlot() {
 		StartRound();
 		Run("wait 2");
 		Assert.Equal(5, play.Items().Count());
@@ -85,6 +85,15 @@ public class GameTests {
 		Assert.Equal(4, play.Items().Count());
 		Run("wait 0.02");
 		Assert.Equal(5, play.Items().Count());
+		// The item on the tray and those of its kind fall off unsorted into the bin; its arrow
+		// then finds nothing to sort, and the next drop takes a freed slot.
+		GameObject fallen = OnTray();
+		foreach (GameObject item in play.Items().Where(o => o.tag == fallen.tag).ToList()) {
+			GameObject.Find("Destroy").SendMessage("OnCollisionEnter", new Collision { gameObject = item });
+		}
+		int left = play.Items().Count();
+		Run(arrow[fallen.tag], "wait 0.6");
+		Assert.Equal(left + 1, play.Items().Count());
 	}
 	
 	[Fact]

@@ -117,7 +117,7 @@ namespace UnityEngine {
 			return button == 0 && leftButtonDown;
 		}
 		
-		public static bool GetKey(KeyCode key) {
+		public static bool GetKeyDown(KeyCode key) {
 			return key == keyDown;
 		}
 	}
