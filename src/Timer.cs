@@ -42,7 +42,7 @@ public class Timer : MonoBehaviour {
 				Go = true;
 				audio.PlayOneShot(sound05);
 				start = false;
-				now = 0;;
+				now = 0;
 			}
 		}
 		if (Go) {
@@ -58,7 +58,7 @@ public class Timer : MonoBehaviour {
 				Ready = false;
 				Go = false;
 				start = true;
-				now = 0;;
+				now = 0;
 			}
 		}
 			
