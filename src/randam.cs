@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class randam : MonoBehaviour {
 	GameObject ball;
-	int a; 
+	int kind; 
 	double waitingTime = 0.5;
 	float timer;
 	
@@ -30,28 +30,28 @@ public class randam : MonoBehaviour {
             timer = 0.0f;
             // The upper bound of the int overload is exclusive, so this yields 1 to 4, one per
             // prefab.
-            int a = Random.Range(1, 5);
+            int kind = Random.Range(1, 5);
             
             // kan
-            if (a == 1)
+            if (kind == 1)
             {
                 ball = (GameObject)Instantiate(Kan, new Vector3(-2, 14, 0), new Quaternion(0, 0, 0, 0));
             }
             
             // pet
-            if (a == 2)
+            if (kind == 2)
             {
                 ball = (GameObject)Instantiate(Pet, new Vector3(-2, 14, 0), new Quaternion(0, 0, 0, 0));
             }
             
             // moeru
-            if (a == 3)
+            if (kind == 3)
             {
                 ball = (GameObject)Instantiate(Moeru, new Vector3(-2, 14, 0), new Quaternion(0, 0, 0, 0));
             }
             
             // pura
-            if (a == 4)
+            if (kind == 4)
             {
                 ball = (GameObject)Instantiate(Pura, new Vector3(-2, 14, 0), new Quaternion(0, 0, 0, 0));
             }
